@@ -59,6 +59,11 @@ public class ScrollStand : MonoBehaviour
 				autoUnlock[i] = PlayerPrefs.GetInt ("AutoUnlock" + i);
 			}
 
+			if(unlock == 2)
+			{
+				autoUnlock[1] = 1;
+			}
+
 			if (Input.touchCount > 0) {
 				touch = Input.touches[0];
 

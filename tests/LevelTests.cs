@@ -1,0 +1,306 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests : GameTest
+{
+	[Fact]
+	public void GeneratorLaysTheTrackLeftwardSegmentBySegment()
+	{
+		Level();
+		GameObject[] track = PlayerLoop.sceneObjects.Where(o => o.name.StartsWith("Segment")).ToArray();
+		Assert.Equal(30, track.Length);
+		Assert.Equal(0, track[0].transform.position.x);
+		for (int i = 1; i < track.Length; i++)
+		{
+			float width = track[i - 1].GetComponent<BoxCollider>().size.x;
+			Assert.Equal(track[i - 1].transform.position.x - width, track[i].transform.position.x, 3);
+		}
+	}
+
+	[Fact]
+	public void OnlyTheChosenVehicleStays()
+	{
+		Level(("Auto", 2));
+		Assert.NotNull(GameObject.Find("Motocycle"));
+		Assert.Null(GameObject.Find("Bycicle"));
+		Assert.Null(GameObject.Find("ATV"));
+	}
+
+	[Fact]
+	public void CountdownBeepsThreeTwoOneGo()
+	{
+		Host host = Level();
+		foreach (string shown in new[] { "3", "2", "1", "GO!" })
+		{
+			host.Command("wait 1");
+			Assert.Equal(shown, Get<TextMesh>("Go").text);
+		}
+		host.Command("wait 1");
+		Assert.Null(GameObject.Find("Go"));
+		Assert.Equal(3, output.ToString().Split("PlayClipAtPoint beep 0.3").Length - 1);
+		Assert.Contains("PlayClipAtPoint beeps 0.3", output.ToString());
+	}
+
+	[Fact]
+	public void ButtonsDriveBrakeSpinTheWheelsAndTurnAFlipInTheAir()
+	{
+		Host host = Level(("Auto", 3));
+		host.Command("hold RightButton 2");
+		Assert.InRange(Player.speedX, -25, -15);
+		Assert.Equal(Player.speedX / -15, Get<Animation>("ForwardRightWheelATV")["Wheel"].speed);
+		Assert.Equal(Player.speedXAbs / 4.5f + 90, Get<Camera>("Camera").fieldOfView, 3);
+		float speed = Player.speedX;
+		host.Command("hold LeftButton 0.5");
+		Assert.True(Player.speedX > speed + 5);
+		Move(Player.transform.position.x, 30);
+		host.Command("hold RightButton 2.1");
+		Assert.Equal(1, Player.flipMission);
+		Assert.Equal("Flip", Text("MiddleText"));
+		Assert.Equal("GameOver_LentaIn", Playing("MainLenta_MiddleLenta"));
+		host.Command("wait 3");
+		Assert.True(Player.grounded);
+		Assert.False(Player.death);
+	}
+
+	[Fact]
+	public void ScoreIsTheDistanceAndCountsUpAfterDeath()
+	{
+		Host host = Level();
+		host.Command("hold RightButton 5");
+		Score score = Get<Score>("Score");
+		Assert.Equal((int)Mathf.Abs(Player.transform.position.x), score.score);
+		Assert.True(score.score > 20);
+		Assert.Equal(score.score, PlayerPrefs.GetInt("HighScoreTest"));
+		Assert.Equal("Score: " + score.score, Text("Score"));
+		host.Command("key escape");
+		host.Command("click Quit");
+		host.Command("wait 4");
+		Assert.True(Player.death);
+		Assert.Equal(score.score, score.count);
+		Assert.EndsWith("Score: " + score.score, Text("MiddleText"));
+	}
+
+	[Fact]
+	public void ACoinPickedUpCountsOnceAndGoes()
+	{
+		Host host = Level();
+		int coins = PlayerLoop.sceneObjects.Count(o => o.name == "Coin");
+		host.Command("hold RightButton 6");
+		Assert.True(Player.coin > 0);
+		Assert.Equal(coins - Player.coin, PlayerLoop.sceneObjects.Count(o => o.name == "Coin"));
+		Assert.Equal("Coin: " + Player.coin, Text("CoinScore"));
+		Assert.Equal("Mission     Coin x1", Text("MissionTopText"));
+	}
+
+	[Fact]
+	public void AMedalTakenIsSavedStaysGoneAndShowsInTheChoice()
+	{
+		Host host = Level();
+		host.Command("wait 1");
+		Assert.Equal("Medal1", Get<UnityEngine.UI.Image>("MedalImage").sprite.name);
+		Move(-250, 100);
+		host.Command("wait 1.1");
+		Assert.Equal(1, PlayerPrefs.GetInt("Medal1Test"));
+		Assert.Equal("Medal2", Get<UnityEngine.UI.Image>("MedalImage").sprite.name);
+		Assert.Equal((500 - 250).ToString(), Text("DistanceMedal"));
+		Level();
+		Assert.Null(GameObject.Find("Medal1"));
+		Start("Change");
+		Assert.Equal("Medal taken", Get<MeshRenderer>("Medal1Test").material.name);
+		Assert.Equal("Medal not taken", Get<MeshRenderer>("Medal2Test").material.name);
+	}
+
+	[Fact]
+	public void PowerUpsFillASlotAndWorkWhenTouched()
+	{
+		Host host = Level();
+		GameObject magnet = GameObject.Find("MagnetPickup");
+		Move(magnet.transform.position.x, magnet.transform.position.y);
+		host.Command("wait 0.3");
+		Assert.True(Get<GUITexture>("UI_magnet_1").enabled);
+		GameObject coin = PlayerLoop.sceneObjects.First(o => o.name == "Coin" && Mathf.Abs(o.transform.position.x - Player.transform.position.x) < 5);
+		float gap = Mathf.Abs(coin.transform.position.x - Player.transform.position.x);
+		host.Command("tap UI_magnet_1");
+		host.Command("wait 0.1");
+		Assert.True(Get<MagnetTime>("MagnetTime").magnet);
+		Assert.Equal("10", Text("MagnetTime"));
+		Assert.True(On("Magnet"));
+		Assert.True(!coin || Mathf.Abs(coin.transform.position.x - Player.transform.position.x) < gap);
+		host.Command("wait 10.5");
+		Assert.False(Get<UnityEngine.UI.Text>("MagnetTime").enabled);
+
+		GameObject shield = GameObject.Find("ShieldPickup");
+		Move(shield.transform.position.x, shield.transform.position.y);
+		host.Command("wait 0.3");
+		host.Command("tap UI_shield_1");
+		host.Command("wait 0.3");
+		Assert.True(Player.shieldActivation);
+		Assert.True(On("Shield"));
+		host.Command("wait 10.5");
+		Assert.False(Player.shieldActivation);
+		Assert.False(On("Shield"));
+
+		Get<Spell>("Spell").nitroPickup = true;
+		host.Command("wait 0.3");
+		host.Command("tap UI_nitro_1");
+		host.Command("wait 0.3");
+		Assert.True(Player.acceleration);
+		Assert.True(Player.speedX < -10);
+	}
+
+	[Fact]
+	public void TheShieldHoldsOffACrashUntilItEnds()
+	{
+		Host host = Level();
+		GameObject shield = GameObject.Find("ShieldPickup");
+		Move(shield.transform.position.x, shield.transform.position.y);
+		host.Command("wait 0.3");
+		host.Command("tap UI_shield_1");
+		Move(Player.transform.position.x, 30);
+		host.Command("hold RightButton 0.9");
+		host.Command("wait 3");
+		Assert.False(Player.death);
+		host.Command("wait 8");
+		Assert.True(Player.death);
+	}
+
+	[Fact]
+	public void TimeRunsOutInSixtySecondsWithAWarningAtTen()
+	{
+		Host host = Level();
+		host.Command("wait 54.2");
+		Assert.Equal("10", Text("Time"));
+		Assert.Equal(Color.red, Get<UnityEngine.UI.Text>("Time").color);
+		Assert.False(On("GreenClock"));
+		Assert.Contains("PlayClipAtPoint hooter 0.35", output.ToString());
+		Assert.False(Player.death);
+		host.Command("wait 10");
+		Assert.True(Player.death);
+	}
+
+	[Fact]
+	public void ACrashEndsTheRunSavesTheCoinsAndLeadsToTheUpgrades()
+	{
+		Host host = Start("Test", ("Language", "English"), ("Mission", 2), ("Coin", 7));
+		host.Command("wait 0.6");
+		Assert.Equal(50, Player.coin);
+		Move(-1, 30);
+		host.Command("hold RightButton 0.9");
+		host.Command("wait 3");
+		Assert.True(Player.death);
+		Assert.Equal(7 + 50 * 2, PlayerPrefs.GetInt("Coin"));
+		Assert.True(On("VK"));
+		Assert.Equal("Coin: 50 x2     Score: 0", Text("MiddleText"));
+		Assert.Equal("Touch to continue", Text("BottomText"));
+		host.Command("wait 70");
+		Assert.Equal(7 + 50 * 2, PlayerPrefs.GetInt("Coin"));
+		host.Command("tap Touch to continue");
+		host.Command("wait 1.7");
+		Assert.Equal("ChangeBeforeDeath", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void MissionsAreCheckedAnnouncedOnceAndAdvanceTheStage()
+	{
+		Host host = Level(("IntMissionOne", 1), ("IntMissionTwo", 1));
+		Assert.Equal("Collect 300 coins", Text("Mission_Text_1"));
+		Assert.True(On("checkmark1"));
+		Assert.False(On("checkmark3"));
+		Move(-1, 30);
+		host.Command("hold RightButton 2.2");
+		Assert.Equal("Mission completed / Make 1 flip", Text("MissionCompletedText").Replace("\n", " / "));
+		Assert.Equal(2, PlayerPrefs.GetInt("Mission"));
+		Assert.Equal("Make Air time", Text("Mission_Text_1"));
+		host.Command("wait 5");
+		Assert.False(Get<UnityEngine.UI.Text>("MissionCompletedText").enabled);
+	}
+
+	[Fact]
+	public void DailyRewardPaysTheNextDayOfTheStreakOncePerDay()
+	{
+		int today = System.DateTime.Now.DayOfYear;
+		Host host = Start("Test", ("Language", "English"), ("DailyQuest", today - 1), ("DayEnd", today - 1), ("DailyCompleteCount", 1));
+		host.Command("wait 1.6");
+		Assert.Equal(100, Player.coin);
+		Assert.Equal("Completed / Daily challenge", Text("MissionCompletedText").Replace("\n", " / "));
+		Assert.Equal(2, PlayerPrefs.GetInt("DailyCompleteCount"));
+		host = Start("Test");
+		host.Command("wait 1.6");
+		Assert.Equal(0, Player.coin);
+	}
+
+	[Fact]
+	public void ADayMissedRestartsTheStreakWithoutPay()
+	{
+		int today = System.DateTime.Now.DayOfYear;
+		Host host = Start("Test", ("Language", "English"), ("DailyQuest", today - 5), ("DayEnd", today - 3), ("DailyCompleteCount", 2));
+		host.Command("wait 1.6");
+		Assert.Equal(0, Player.coin);
+		Assert.Equal(1, PlayerPrefs.GetInt("DailyCompleteCount"));
+		Assert.Equal(today, PlayerPrefs.GetInt("DailyQuest"));
+	}
+
+	[Fact]
+	public void BackKeyPausesAndResumesAndRestartReloads()
+	{
+		Host host = Level(("Language", "Russian"));
+		Assert.Equal("Перезагрузка", Text("RestartText"));
+		host.Command("wait 1");
+		host.Command("key escape");
+		Assert.Equal(0.001f, Time.timeScale);
+		Assert.Equal("GameOver_LentaIn", Playing("Mission_Top"));
+		host.Command("key escape");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal("GameOver_LentaOut", Playing("Mission_1"));
+		host.Command("click Restart");
+		host.Command("wait 1.7");
+		Assert.True(Time.timeSinceLevelLoad < 0.5f);
+		Assert.Equal("Test", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ShareOpensThePageWithTheRandomPercentage()
+	{
+		Host host = Level();
+		host.Command("key escape");
+		host.Command("click Quit");
+		host.Command("wait 1");
+		int random = Get<Share>("Maxking").random;
+		Assert.InRange(random, 60, 94);
+		host.Command("click VK");
+		host.Command("click Twitter");
+		Assert.Contains("&description=I faster than " + random + "% of people. How fast are you?&image=", output.ToString());
+		Assert.Contains("OpenURL http://twitter.com/intent/tweet?text=I+faster+than+" + random + "%25+of+people.+How+fast+are+you%3F+%23GravityTrials&url=", output.ToString());
+	}
+
+	[Fact]
+	public void TouchButtonsAndFontsScaleDownOnANarrowScreenAndShadowsCopyTheirText()
+	{
+		Screen.width = 640;
+		Host host = Level();
+		Assert.Equal(40, Get<GUITexture>("RightButton").pixelInset.width);
+		Assert.Equal(13, Get<GUIText>("RightButton").fontSize);
+		host.Command("hold LeftButton 0.1");
+		Assert.True(Get<UITouch>("LeftButton").touched);
+		Start("Change", ("HighScoreMars", 77));
+		Assert.Equal("Highscore: 77", Get<TextMesh>("HighscoreMarsShadow").text);
+		Assert.Same(Get<MeshRenderer>("HighscoreMars").material, Get<MeshRenderer>("HighscoreMarsShadow").material);
+	}
+
+	[Fact]
+	public void ChildMeshesAreCombinedIntoAnAtlasedMesh()
+	{
+		Level();
+		GameObject parent = GameObject.Find("Combined Scenery Diffuse Mesh Parent");
+		MeshFilter combined = parent.transform.GetComponentsInChildren<MeshFilter>().Single();
+		Assert.Equal(8, combined.mesh.vertices.Length);
+		Assert.Equal(12, combined.mesh.triangles.Length);
+		Assert.Equal(10, combined.mesh.vertices.Max(v => v.x) - 1, 3);
+		Assert.Equal(64f / 129, combined.mesh.uv.Take(4).Max(uv => uv.x), 3);
+		Assert.Equal(65f / 129, combined.mesh.uv.Skip(4).Min(uv => uv.x), 3);
+		Assert.Equal("Atlas Diffuse", combined.renderer.sharedMaterial.mainTexture.name);
+		Assert.False(GameObject.Find("Rock0").renderer.enabled);
+		Assert.Null(GameObject.Find("Rock1").GetComponent<MeshFilter>());
+	}
+}

@@ -8,7 +8,7 @@ using System.Collections;
 /// </summary>
 public class MissionCompletedText : MonoBehaviour 
 {
-	public float showTime = 3;
+	const float showTime = 3;
 
 	int messageCount;
 

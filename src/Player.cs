@@ -23,25 +23,27 @@ public class Player : MonoBehaviour
 	public bool oneHugeJump = true;
 	public bool death;
 
-	public float gravity = 9.81f;
-	// Per second, and per upgrade level on top.
-	public float drive = 10;
-	public float driveUpgrade = 1;
-	public float maxSpeed = 25;
-	public float maxSpeedUpgrade = 2;
-	public float brake = 20;
-	public float turn = 180;
-	public float turnUpgrade = 30;
-	public float downForceUpgrade = 1;
+	const float gravity = 9.81f;
+	const float drive = 10;
+	const float brake = 20;
+	const float topSpeed = 25;
+	const float turn = 180;
+	const float nitroPush = 15;
+	const float nitroTime = 2;
 
-	public float nitroSpeed = 15;
-	public float nitroTime = 2;
+	// What one upgrade level adds: to the top speed, to the turn in degrees per second, and to the
+	// fall in the air.
+	const float speedStep = 2;
+	const float turnStep = 30;
+	const float downForceStep = 1;
 
 	// Mission thresholds: seconds in one stretch in the air, flight length along x, height of a jump.
-	public float airTimeMission = 4;
-	public float longFlight = 50;
-	public float hugeJump = 15;
-	public float skin = 0.01f;
+	const float airTimeMission = 4;
+	const float longFlight = 50;
+	const float hugeJump = 15;
+
+	// How far the body sinks into the track, so that the two keep touching.
+	const float skin = 0.01f;
 
 	int speedLevel;
 	int rotateLevel;
@@ -107,11 +109,11 @@ public class Player : MonoBehaviour
 		// After death the vehicle brakes to a stop.
 		if (grounded) 
 		{
-			float top = -(maxSpeed + maxSpeedUpgrade * speedLevel);
+			float top = -(topSpeed + speedStep * speedLevel);
 
 			if (rightButton.began && !death && velocity.x > top) 
 			{
-				velocity.x = Mathf.Max (velocity.x - (drive + driveUpgrade * speedLevel) * dt, top);
+				velocity.x = Mathf.Max (velocity.x - drive * dt, top);
 			}
 			if (leftButton.began || death) 
 			{
@@ -121,7 +123,7 @@ public class Player : MonoBehaviour
 
 		if (!grounded) 
 		{
-			velocity.y -= (gravity + downForceUpgrade * downForceLevel) * dt;
+			velocity.y -= (gravity + downForceStep * downForceLevel) * dt;
 			airTime += dt;
 			topY = Mathf.Max (topY, transform.position.y);
 
@@ -132,7 +134,7 @@ public class Player : MonoBehaviour
 
 			if (!death) 
 			{
-				Turn (((rightButton.began ? 1 : 0) - (leftButton.began ? 1 : 0)) * (turn + turnUpgrade * rotateLevel) * dt);
+				Turn (((rightButton.began ? 1 : 0) - (leftButton.began ? 1 : 0)) * (turn + turnStep * rotateLevel) * dt);
 			}
 		}
 
@@ -142,7 +144,7 @@ public class Player : MonoBehaviour
 			if (nitroLeft <= 0) 
 			{
 				nitroLeft = nitroTime;
-				velocity.x -= nitroSpeed;
+				velocity.x -= nitroPush;
 			}
 
 			nitroLeft -= dt;
@@ -197,7 +199,7 @@ public class Player : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The body rests on top of the track it touches, sunk in by skin so that the two keep touching.
+	/// The body rests on top of the track it touches.
 	/// </summary>
 	void OnCollisionStay (Collision col) 
 	{

@@ -44,7 +44,6 @@ namespace UnityEngine
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
@@ -149,8 +148,6 @@ namespace UnityEngine
 				m[row * 4 + column] = value;
 			}
 		}
-
-		public static Matrix4x4 identity { get { return new Matrix4x4(); } }
 
 		public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale)
 		{

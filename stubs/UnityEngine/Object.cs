@@ -85,13 +85,8 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		bool active = true;
 		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{
@@ -105,26 +100,14 @@ namespace UnityEngine
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public bool activeSelf { get { return active; } }
-
-		public bool activeInHierarchy
-		{
-			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-		}
-
-		public void SetActive(bool value)
-		{
-			active = value;
-		}
-
 		/// <summary>
-		/// Finds an active, live object by its exact name.
+		/// Finds a live object of the scene by its exact name.
 		/// </summary>
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject o in PlayerLoop.objects)
 			{
-				if (o.name == name && o.activeInHierarchy)
+				if (o.name == name)
 				{
 					return o;
 				}
@@ -171,7 +154,7 @@ namespace UnityEngine
 
 		internal GameObject Clone(Transform parent)
 		{
-			GameObject copy = new GameObject(name) { tag = tag, layer = layer, active = active };
+			GameObject copy = new GameObject(name) { tag = tag, layer = layer };
 			copy.transform.parent = parent;
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localRotation = transform.localRotation;
@@ -245,10 +228,6 @@ namespace UnityEngine
 
 		static void Collect<T>(Transform t, List<T> found) where T : Component
 		{
-			if (!t.gameObject.activeInHierarchy)
-			{
-				return;
-			}
 			foreach (Component c in t.gameObject.components)
 			{
 				if (c is T match && !c.destroyed)

@@ -52,7 +52,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct Ray
@@ -65,7 +64,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -77,14 +75,11 @@ namespace UnityEngine
 			List<Collider> all = new List<Collider>();
 			foreach (GameObject o in PlayerLoop.objects)
 			{
-				if (o.activeInHierarchy)
+				foreach (Component c in o.components)
 				{
-					foreach (Component c in o.components)
+					if (c is Collider collider && collider.enabled)
 					{
-						if (c is Collider collider && collider.enabled)
-						{
-							all.Add(collider);
-						}
+						all.Add(collider);
 					}
 				}
 			}
@@ -96,7 +91,7 @@ namespace UnityEngine
 			foreach (GameObject o in PlayerLoop.objects.ToArray())
 			{
 				Rigidbody body = o.rigidbody;
-				if (body && o.activeInHierarchy)
+				if (body)
 				{
 					o.transform.position = o.transform.position + body.velocity * Time.deltaTime;
 				}
@@ -202,7 +197,7 @@ namespace UnityEngine
 				foreach (GameObject o in PlayerLoop.objects)
 				{
 					Camera c = o.GetComponent<Camera>();
-					if (c && c.enabled && o.tag == "MainCamera" && o.activeInHierarchy)
+					if (c && c.enabled && o.tag == "MainCamera")
 					{
 						return c;
 					}

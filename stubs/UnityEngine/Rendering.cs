@@ -40,18 +40,7 @@ namespace UnityEngine
 		public Vector2[] uv2 = new Vector2[0];
 		List<int[]> subMeshes = new List<int[]> { new int[0] };
 
-		public int subMeshCount
-		{
-			get { return subMeshes.Count; }
-			set
-			{
-				while (subMeshes.Count < value)
-				{
-					subMeshes.Add(new int[0]);
-				}
-				subMeshes.RemoveRange(value, subMeshes.Count - value);
-			}
-		}
+		public int subMeshCount { get { return subMeshes.Count; } }
 
 		public int[] triangles
 		{
@@ -62,11 +51,6 @@ namespace UnityEngine
 		public int[] GetTriangles(int subMesh)
 		{
 			return subMeshes[subMesh];
-		}
-
-		public void SetTriangles(int[] triangles, int subMesh)
-		{
-			subMeshes[subMesh] = triangles;
 		}
 	}
 
@@ -203,7 +187,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Records what plays: Play starts a clip and stops the one before, as the engine does.
+	/// Records what plays: Play starts a clip and stops the one before, as the engine does; the
+	/// host reads playing.
 	/// </summary>
 	public class Animation : Behaviour
 	{
@@ -226,11 +211,6 @@ namespace UnityEngine
 		{
 			playing = clip;
 			return true;
-		}
-
-		public bool IsPlaying(string clip)
-		{
-			return playing == clip;
 		}
 
 		internal override Component Copy()

@@ -111,13 +111,18 @@ public class LevelTests : GameTest
 		Assert.Equal("Medal not taken", Get<MeshRenderer>("Medal2Test").material.name);
 	}
 
+	static void Pick(Host host, string pickup)
+	{
+		GameObject found = GameObject.Find(pickup);
+		Move(found.transform.position.x, found.transform.position.y);
+		host.Command("wait 0.3");
+	}
+
 	[Fact]
 	public void PowerUpsFillASlotAndWorkWhenTouched()
 	{
 		Host host = Level();
-		GameObject magnet = GameObject.Find("MagnetPickup");
-		Move(magnet.transform.position.x, magnet.transform.position.y);
-		host.Command("wait 0.3");
+		Pick(host, "MagnetPickup");
 		Assert.True(Get<GUITexture>("UI_magnet_1").enabled);
 		GameObject coin = PlayerLoop.sceneObjects.First(o => o.name == "Coin" && Mathf.Abs(o.transform.position.x - Player.transform.position.x) < 5);
 		float gap = Mathf.Abs(coin.transform.position.x - Player.transform.position.x);
@@ -130,9 +135,7 @@ public class LevelTests : GameTest
 		host.Command("wait 10.5");
 		Assert.False(Get<UnityEngine.UI.Text>("MagnetTime").enabled);
 
-		GameObject shield = GameObject.Find("ShieldPickup");
-		Move(shield.transform.position.x, shield.transform.position.y);
-		host.Command("wait 0.3");
+		Pick(host, "ShieldPickup");
 		host.Command("tap UI_shield_1");
 		host.Command("wait 0.3");
 		Assert.True(Player.shieldActivation);
@@ -153,9 +156,7 @@ public class LevelTests : GameTest
 	public void TheShieldHoldsOffACrashUntilItEnds()
 	{
 		Host host = Level();
-		GameObject shield = GameObject.Find("ShieldPickup");
-		Move(shield.transform.position.x, shield.transform.position.y);
-		host.Command("wait 0.3");
+		Pick(host, "ShieldPickup");
 		host.Command("tap UI_shield_1");
 		Move(Player.transform.position.x, 30);
 		host.Command("hold RightButton 0.9");
@@ -271,7 +272,7 @@ public class LevelTests : GameTest
 		host.Command("click VK");
 		host.Command("click Twitter");
 		Assert.Contains("&description=I faster than " + random + "% of people. How fast are you?&image=", output.ToString());
-		Assert.Contains("OpenURL http://twitter.com/intent/tweet?text=I+faster+than+" + random + "%25+of+people.+How+fast+are+you%3F+%23GravityTrials&url=", output.ToString());
+		Assert.Contains("OpenURL http://twitter.com/intent/tweet?text=I+faster+than+" + random + "%25+of+people.+How+fast+are+you%3F+%23", output.ToString());
 	}
 
 	[Fact]

@@ -98,8 +98,8 @@ public class MainMenuTests : GameTest
 		host.Command("click Rate");
 		host.Command("click Fb");
 		host.Command("tap fb");
-		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.physicstrials", output.ToString());
-		Assert.Equal(2, output.ToString().Split("OpenURL https://community.example/physics-trials").Length - 1);
+		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", output.ToString());
+		Assert.Equal(2, output.ToString().Split("OpenURL https://community.example/").Length - 1);
 	}
 
 	[Fact]

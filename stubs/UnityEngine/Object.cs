@@ -69,7 +69,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			GameObject copy = source.Clone(null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
@@ -78,7 +78,7 @@ namespace UnityEngine
 			{
 				copy.AwakeAll();
 			}
-			return original is GameObject ? copy : copy.GetComponent(original.GetType());
+			return copy;
 		}
 	}
 
@@ -342,11 +342,6 @@ namespace UnityEngine
 		public Vector3 lossyScale
 		{
 			get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); }
-		}
-
-		internal override Component Copy()
-		{
-			throw new System.InvalidOperationException("a Transform is copied with its GameObject");
 		}
 	}
 

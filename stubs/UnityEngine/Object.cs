@@ -100,6 +100,7 @@ namespace UnityEngine
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+
 		/// <summary>
 		/// Finds a live object of the scene by its exact name.
 		/// </summary>
@@ -208,12 +209,6 @@ namespace UnityEngine
 			set { owner.name = value; }
 		}
 
-		public string tag
-		{
-			get { return owner.tag; }
-			set { owner.tag = value; }
-		}
-
 		public T GetComponent<T>() where T : Component
 		{
 			return owner.GetComponent<T>();
@@ -239,11 +234,6 @@ namespace UnityEngine
 			{
 				Collect(child, found);
 			}
-		}
-
-		public void SendMessage(string methodName, object value = null)
-		{
-			owner.SendMessage(methodName, value);
 		}
 
 		internal virtual Component Copy()

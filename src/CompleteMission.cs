@@ -64,7 +64,7 @@ public class CompleteMission : MonoBehaviour
 		language = PlayerPrefs.GetString ("Language");
 		// Read once, so "beat your own High Score" compares against the record held at scene
 		// start.
-		highScore = PlayerPrefs.GetInt ("HighScore");
+		highScore = PlayerPrefs.GetInt ("HighScore" + Application.loadedLevelName);
 		mission = PlayerPrefs.GetInt ("Mission");
 
 		switch (language) 

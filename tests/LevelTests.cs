@@ -218,6 +218,15 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void BeatingTheHighScoreMeansThisLevelsRecord()
+	{
+		Host host = Level(("Mission", 2), ("HighScoreTest", 1000));
+		host.Command("hold RightButton 6");
+		Assert.Equal("Beat your own High Score", Text("Mission_Text_3"));
+		Assert.False(On("checkmark3"));
+	}
+
+	[Fact]
 	public void DailyRewardPaysTheNextDayOfTheStreakOncePerDay()
 	{
 		int today = System.DateTime.Now.DayOfYear;

@@ -152,6 +152,10 @@ public class ScrollStand : MonoBehaviour
 
 			transform.position = scrollPosition;
 		}
+		else
+		{
+			locked = false;
+		}
 	}
 
 	public void InstantiateUnlockAutoPopup(int count)

@@ -157,6 +157,10 @@ public class ChangeTests : GameTest
 		host.Command("wait 0.1");
 		Assert.Equal("Coin: 123", Text("CoinScoreUpdate"));
 		Assert.Equal("Next", Text("NextText"));
+		host.Command("click Next");
+		host.Command("swipe -40");
+		host.Command("click Back");
+		Assert.Equal("Next", Text("NextText"));
 		host.Command("key escape");
 		Assert.Equal("Main", Application.loadedLevelName);
 	}

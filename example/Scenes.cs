@@ -401,8 +401,13 @@ public static class Scenes
 			button.gameObject.AddComponent<UI_Size>();
 			button.gameObject.AddComponent<FontSize>();
 		}
+		// Off until Player.Death switches them on: the element comes up and takes a touch only after
+		// the run.
 		UITouch toContinue = Touchable("Touch to continue", 0.5f, 0.3f, false);
-		toContinue.gameObject.AddComponent<LoadChangeUpgrade>().time = 1;
+		toContinue.enabled = false;
+		LoadChangeUpgrade load = toContinue.gameObject.AddComponent<LoadChangeUpgrade>();
+		load.time = 1;
+		load.enabled = false;
 		toContinue.gameObject.AddComponent<Animation>();
 		GameObject loadingText = Make("LoadingText");
 		GUIText loading = loadingText.AddComponent<GUIText>();

@@ -224,7 +224,7 @@ public class Player : MonoBehaviour
 
 	/// <summary>
 	/// Ends the run once, and not while the shield is on: the run's coins times the multiplier are
-	/// saved, and the game-over ribbons play.
+	/// saved, the game-over ribbons play and "Touch to continue" starts.
 	/// </summary>
 	public void Death () 
 	{
@@ -237,5 +237,7 @@ public class Player : MonoBehaviour
 		coinCountForUI = coin;
 		PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") + coin * coinMultiply);
 		lenta.gameOver = true;
+		GameObject.Find ("Touch to continue").GetComponent<UITouch> ().enabled = true;
+		GameObject.Find ("Touch to continue").GetComponent<LoadChangeUpgrade> ().enabled = true;
 	}
 }

@@ -160,7 +160,9 @@ public class Host
 	}
 
 	/// <summary>
-	/// The scene, the texts shown, the images and buttons that are on, and what each ribbon plays.
+	/// The scene, the texts shown, the images and buttons that are on (a GUI texture with its size in
+	/// pixels and its GUI text's font size), the meshes drawn, and what each ribbon plays. A null text
+	/// shows as empty, as in the engine.
 	/// </summary>
 	static void Show()
 	{
@@ -174,21 +176,26 @@ public class Host
 			GUITexture texture = o.GetComponent<GUITexture>();
 			Button button = o.GetComponent<Button>();
 			Animation animation = o.GetComponent<Animation>();
-			if (text && text.enabled && text.text != string.Empty)
+			MeshFilter filter = o.GetComponent<MeshFilter>();
+			if (text && text.enabled && !string.IsNullOrEmpty(text.text))
 			{
 				System.Console.WriteLine("text " + o.name + ": " + text.text.Replace("\n", " / "));
 			}
-			if (mesh && mesh.text != string.Empty)
+			if (mesh && !string.IsNullOrEmpty(mesh.text))
 			{
 				System.Console.WriteLine("text " + o.name + ": " + mesh.text);
 			}
-			if (guiText && guiText.enabled && guiText.text != string.Empty)
+			if (guiText && guiText.enabled && !string.IsNullOrEmpty(guiText.text))
 			{
 				System.Console.WriteLine("text " + o.name + ": " + guiText.text);
 			}
-			if ((image && image.enabled) || (texture && texture.enabled))
+			if (image && image.enabled)
 			{
 				System.Console.WriteLine("image " + o.name);
+			}
+			if (texture && texture.enabled)
+			{
+				System.Console.WriteLine("image " + o.name + ": " + texture.pixelInset.width + "x" + texture.pixelInset.height + (guiText ? ", font " + guiText.fontSize : string.Empty));
 			}
 			if (button && button.enabled)
 			{
@@ -197,6 +204,10 @@ public class Host
 			if (animation && animation.playing != null)
 			{
 				System.Console.WriteLine("playing " + o.name + ": " + animation.playing);
+			}
+			if (filter && filter.mesh && o.renderer && o.renderer.enabled)
+			{
+				System.Console.WriteLine("mesh " + o.name + ": " + filter.mesh.vertices.Length + " vertices, " + o.renderer.sharedMaterial);
 			}
 		}
 	}

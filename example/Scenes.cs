@@ -13,8 +13,14 @@ public static class Scenes
 	/// </summary>
 	public static readonly string[] levels = { "Test", "Mars", "Level3", "Level4" };
 
+	/// <summary>
+	/// The Clicker whose click the buttons built next play, as the engine's scene wires them.
+	/// </summary>
+	static Clicker sound;
+
 	public static void Build(string level)
 	{
+		sound = null;
 		switch (level)
 		{
 			case "Main":
@@ -45,9 +51,9 @@ public static class Scenes
 		return new T { name = name };
 	}
 
-	static Text Label(string name, string text, bool on = true)
+	static Text Label(string name, string text, bool on = true, GameObject parent = null)
 	{
-		Text label = Make(name).AddComponent<Text>();
+		Text label = Make(name, parent).AddComponent<Text>();
 		label.text = text;
 		label.enabled = on;
 		label.font = Blank<Font>("Font");
@@ -66,6 +72,11 @@ public static class Scenes
 	{
 		Button button = Picture(name, on).gameObject.AddComponent<Button>();
 		button.enabled = on;
+		Clicker clicker = sound;
+		if (clicker)
+		{
+			button.onClick.AddListener(() => clicker.gameObject.SendMessage("Sound"));
+		}
 		foreach (System.Action handler in handlers)
 		{
 			button.onClick.AddListener(handler);
@@ -109,6 +120,7 @@ public static class Scenes
 		UI_Lenta lenta = camera.AddComponent<UI_Lenta>();
 		Clicker clicker = camera.AddComponent<Clicker>();
 		clicker.click = Blank<AudioClip>("click");
+		sound = clicker;
 		camera.AddComponent<Language>();
 		camera.AddComponent<VolumeButton>();
 		camera.AddComponent<Volume>();
@@ -130,18 +142,16 @@ public static class Scenes
 
 		UIButton("English", true, () => camera.SendMessage("English"), () => lenta.StartCoroutine("LanguageOut"));
 		UIButton("Russian", true, () => camera.SendMessage("Russian"), () => lenta.StartCoroutine("LanguageOut"));
-		UIButton("Play", false, () => lenta.StartCoroutine("MainOut"), () => camera.SendMessage("QuitChange")).gameObject.AddComponent<Animation>();
-		Label("PlayText", "Play", false);
+		GameObject play = UIButton("Play", false, () => lenta.StartCoroutine("MainOut"), () => camera.SendMessage("QuitChange")).gameObject;
+		play.AddComponent<Animation>();
+		Label("PlayText", "Play", false, play);
 		UIButton("Setting", true, () => lenta.StartCoroutine("SettingIn"));
 		UIButton("Fb", true, () => camera.SendMessage("FB_Group"));
-		UIButton("Rate", true, () => camera.SendMessage("Rate"));
-		Label("RateText", "Rate");
-		UIButton("DailyChallenge", true, () => camera.SendMessage("DailyChallengeIn"), () => clicker.Fog());
-		Label("DailyChallengeText", "Daily challenge");
+		Label("RateText", "Rate", true, UIButton("Rate", true, () => camera.SendMessage("Rate")).gameObject);
+		Label("DailyChallengeText", "Daily challenge", true, UIButton("DailyChallenge", true, () => camera.SendMessage("DailyChallengeIn"), () => clicker.Fog()).gameObject);
 		UIButton("SettingRussian", false, () => camera.SendMessage("Russian"));
 		UIButton("SettingEnglish", false, () => camera.SendMessage("English"));
-		UIButton("SettingBack", false, () => lenta.StartCoroutine("SettingOut"));
-		Label("SettingBackText", "Back", false);
+		Label("SettingBackText", "Back", false, UIButton("SettingBack", false, () => lenta.StartCoroutine("SettingOut")).gameObject);
 		UIButton("VolumeOn", false, () => camera.SendMessage("VolumeOff"));
 		UIButton("VolumeOff", false, () => camera.SendMessage("VolumeOn"));
 		Label("Loading", "Loading", false);
@@ -282,9 +292,13 @@ public static class Scenes
 		Box(player, 2, 1);
 		player.AddComponent<Player>();
 		player.AddComponent<LoadAuto>();
-		Make("Bycicle", player);
-		Make("Motocycle", player);
-		GameObject atv = Make("ATV", player);
+		foreach (string name in new[] { "Bycicle", "Motocycle", "ATV" })
+		{
+			GameObject vehicle = Make(name, player);
+			vehicle.AddComponent<MeshFilter>().mesh = Quad();
+			vehicle.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Diffuse")) { name = name };
+		}
+		GameObject atv = GameObject.Find("ATV");
 		foreach (string name in new[] { "ForwardRightWheelATV", "ForwardLeftWheelATV" })
 		{
 			GameObject wheel = Make(name, atv, name.Contains("Right") ? -0.8f : 0.8f, -0.4f);
@@ -306,6 +320,7 @@ public static class Scenes
 		lenta.flipColor = new Color(1, 0.5f, 0);
 		Clicker clicker = maxking.AddComponent<Clicker>();
 		clicker.click = Blank<AudioClip>("click");
+		sound = clicker;
 		maxking.AddComponent<Share>();
 		maxking.AddComponent<LevelLanguage>().font = Blank<Font>("Russian font");
 		maxking.AddComponent<WinBackButton>();
@@ -320,6 +335,7 @@ public static class Scenes
 		bottom.enabled = false;
 		bottom.onClick.AddListener(() => lenta.StartCoroutine("GameOverOut"));
 		bottom.onClick.AddListener(() => clicker.StartCoroutine("Change"));
+		bottom.onClick.AddListener(() => maxking.SendMessage("Sound"));
 
 		foreach (string name in new[] { "MiddleText", "TopText", "BottomText", "Highscore", "CoinScore", "Multiply", "MissionTopText" })
 		{
@@ -400,6 +416,8 @@ public static class Scenes
 		{
 			button.gameObject.AddComponent<UI_Size>();
 			button.gameObject.AddComponent<FontSize>();
+			button.sounded = true;
+			button.click = clicker.click;
 		}
 		// Off until Player.Death switches them on: the element comes up and takes a touch only after
 		// the run.

@@ -19,11 +19,12 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void OnlyTheChosenVehicleStays()
+	public void OnlyTheChosenVehicleStaysAndShows()
 	{
-		Level(("Auto", 2));
-		Assert.NotNull(GameObject.Find("Motocycle"));
-		Assert.Null(GameObject.Find("Bycicle"));
+		Host host = Start("Test", ("Auto", 2));
+		host.Command("show");
+		Assert.Contains("mesh Motocycle: 4 vertices, Motocycle", output.ToString());
+		Assert.DoesNotContain("mesh Bycicle", output.ToString());
 		Assert.Null(GameObject.Find("ATV"));
 	}
 

@@ -55,6 +55,7 @@ public class MainMenuTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Volume"));
 		Assert.True(On("VolumeOff"));
 		host.Command("click VolumeOff");
+		Assert.Contains("PlayClipAtPoint click 0" + System.Environment.NewLine, output.ToString());
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(0, PlayerPrefs.GetInt("Volume"));
 		PlayerPrefs.SetInt("Volume", 1);

@@ -14,6 +14,11 @@ public static class Scenes
 	public static readonly string[] levels = { "Test", "Mars", "Level3", "Level4" };
 
 	/// <summary>
+	/// Units between the coins of a segment's row.
+	/// </summary>
+	const float coinSpacing = 1.5f;
+
+	/// <summary>
 	/// The Clicker whose click the buttons built next play, as the engine's scene wires them.
 	/// </summary>
 	static Clicker sound;
@@ -246,8 +251,8 @@ public static class Scenes
 
 	/// <summary>
 	/// Track segments for Generator, in the order of its offsets: each is a box as long as its
-	/// offset, its top at the higher of its two ends, with a coin above it; a few carry a power-up.
-	/// The track is tagged Kill: the rider's head meets it only in a crash.
+	/// offset, its top at the higher of its two ends, with a row of coins along it; some carry a
+	/// power-up or a time pickup. The track is tagged Kill: the rider's head meets it only in a crash.
 	/// </summary>
 	static GameObject[] Segments()
 	{
@@ -262,26 +267,40 @@ public static class Scenes
 			BoxCollider box = Box(segment, width, 30);
 			box.center = new Vector3(-width / 2, top - 15, 0);
 
-			GameObject coin = Make("Coin", segment, -width / 2, top + 0.5f);
-			Box(coin, 1, 1, true);
-			coin.AddComponent<Coin>().coinPickup = Blank<AudioClip>("coin");
-			coin.AddComponent<Magnetism>().speed = 20;
+			for (float x = -3; x > -width; x -= coinSpacing)
+			{
+				GameObject coin = Make("Coin", segment, x, top + 0.5f);
+				Box(coin, 1, 1, true);
+				coin.AddComponent<Coin>().coinPickup = Blank<AudioClip>("coin");
+				coin.AddComponent<Magnetism>().speed = 20;
+			}
 
 			if (i == 2 || i == 6)
 			{
-				GameObject magnet = Make("MagnetPickup", segment, 3 - width / 2, top + 0.5f);
-				Box(magnet, 1, 1, true);
-				magnet.AddComponent<Magnet>();
+				Pickup<Magnet>("MagnetPickup", segment, 3 - width / 2, top + 0.5f);
 			}
 			if (i == 0 || i == 7)
 			{
-				GameObject shield = Make("ShieldPickup", segment, 3 - width / 2, top + 0.5f);
-				Box(shield, 1, 1, true);
-				shield.AddComponent<shieldPickup>();
+				Pickup<shieldPickup>("ShieldPickup", segment, 3 - width / 2, top + 0.5f);
+			}
+			if (i == 1 || i == 12)
+			{
+				Pickup<nitroPickup>("NitroPickup", segment, 3 - width / 2, top + 0.5f);
+			}
+			if (i == 6 || i == 11)
+			{
+				Pickup<pointPickup>("TimePickup", segment, -3 - width / 2, top + 0.5f);
 			}
 			segments[i] = PlayerLoop.Asset(segment);
 		}
 		return segments;
+	}
+
+	static void Pickup<T>(string name, GameObject segment, float x, float y) where T : Component, new()
+	{
+		GameObject pickup = Make(name, segment, x, y);
+		Box(pickup, 1, 1, true);
+		pickup.AddComponent<T>();
 	}
 
 	static void Level()
@@ -408,7 +427,7 @@ public static class Scenes
 		}
 
 		Generator generator = Make("Generator").AddComponent<Generator>();
-		generator.count = 30;
+		generator.count = 100;
 		generator.objects = Segments();
 		Make("LandForFlip").AddComponent<LandForFlip>();
 

@@ -38,7 +38,7 @@ public class Player : MonoBehaviour
 	const float downForceStep = 1;
 
 	// Mission thresholds: seconds in one stretch in the air, flight length along x, height of a jump.
-	const float airTimeMission = 4;
+	const float airTimeMission = 2;
 	const float longFlight = 50;
 	const float hugeJump = 15;
 

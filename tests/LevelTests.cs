@@ -9,7 +9,7 @@ public class LevelTests : GameTest
 	{
 		Level();
 		GameObject[] track = PlayerLoop.sceneObjects.Where(o => o.name.StartsWith("Segment")).ToArray();
-		Assert.Equal(30, track.Length);
+		Assert.Equal(100, track.Length);
 		Assert.Equal(0, track[0].transform.position.x);
 		for (int i = 1; i < track.Length; i++)
 		{
@@ -145,8 +145,7 @@ public class LevelTests : GameTest
 		Assert.False(Player.shieldActivation);
 		Assert.False(On("Shield"));
 
-		Get<Spell>("Spell").nitroPickup = true;
-		host.Command("wait 0.3");
+		Pick(host, "NitroPickup");
 		host.Command("tap UI_nitro_1");
 		host.Command("wait 0.3");
 		Assert.True(Player.acceleration);
@@ -171,7 +170,11 @@ public class LevelTests : GameTest
 	public void TimeRunsOutInSixtySecondsWithAWarningAtTen()
 	{
 		Host host = Level();
-		host.Command("wait 54.2");
+		host.Command("wait 10");
+		Assert.Equal("54", Text("Time"));
+		Pick(host, "TimePickup");
+		Assert.Equal("60", Text("Time"));
+		host.Command("wait 49.9");
 		Assert.Equal("10", Text("Time"));
 		Assert.Equal(Color.red, Get<UnityEngine.UI.Text>("Time").color);
 		Assert.False(On("GreenClock"));
@@ -210,16 +213,16 @@ public class LevelTests : GameTest
 	[Fact]
 	public void MissionsAreCheckedAnnouncedOnceAndAdvanceTheStage()
 	{
-		Host host = Level(("IntMissionOne", 1), ("IntMissionTwo", 1));
+		Host host = Level(("IntMissionOne", 1), ("IntMissionTwo", 1), ("RotateBycicle", 4));
 		Assert.Equal("Collect 300 coins", Text("Mission_Text_1"));
 		Assert.True(On("checkmark1"));
 		Assert.False(On("checkmark3"));
 		Move(-1, 30);
-		host.Command("hold RightButton 2.2");
+		host.Command("hold RightButton 1.3");
 		Assert.Equal("Mission completed / Make 1 flip", Text("MissionCompletedText").Replace("\n", " / "));
 		Assert.Equal(2, PlayerPrefs.GetInt("Mission"));
 		Assert.Equal("Make Air time", Text("Mission_Text_1"));
-		host.Command("wait 5");
+		host.Command("wait 6");
 		Assert.False(Get<UnityEngine.UI.Text>("MissionCompletedText").enabled);
 	}
 

@@ -299,8 +299,18 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parent == null ? localPosition : parent.localToWorldMatrix.MultiplyPoint(localPosition); }
+			get { return parent == null ? localPosition : parent.TransformPoint(localPosition); }
 			set { localPosition = parent == null ? value : parent.worldToLocalMatrix.MultiplyPoint(value); }
+		}
+
+		/// <summary>
+		/// A point of this transform's space in world space: the local-to-world matrix applied one
+		/// parent at a time, without building it.
+		/// </summary>
+		Vector3 TransformPoint(Vector3 point)
+		{
+			Vector3 p = localPosition + localRotation * Vector3.Scale(localScale, point);
+			return parent == null ? p : parent.TransformPoint(p);
 		}
 
 		public Quaternion rotation

@@ -70,9 +70,11 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
+		static readonly List<Collider> all = new List<Collider>();
+
 		static List<Collider> Colliders()
 		{
-			List<Collider> all = new List<Collider>();
+			all.Clear();
 			foreach (GameObject o in PlayerLoop.objects)
 			{
 				foreach (Component c in o.components)
@@ -88,25 +90,30 @@ namespace UnityEngine
 
 		internal static void Step()
 		{
-			foreach (GameObject o in PlayerLoop.objects.ToArray())
+			List<Collider> bodyColliders = new List<Collider>();
+			foreach (GameObject o in PlayerLoop.objects)
 			{
 				Rigidbody body = o.rigidbody;
 				if (body)
 				{
 					o.transform.position = o.transform.position + body.velocity * Time.deltaTime;
+					bodyColliders.AddRange(body.GetComponentsInChildren<Collider>());
 				}
 			}
-			List<Collider> all = Colliders();
-			Bounds[] boxes = all.ConvertAll(c => c.bounds).ToArray();
-			Rigidbody[] bodies = all.ConvertAll(c => c.attachedRigidbody).ToArray();
+			// As in the engine, two colliders without a Rigidbody never touch: only those under one
+			// are tested against the rest, and two under the same one never touch either. Two under
+			// different ones make one pair.
+			List<Collider> moving = bodyColliders.FindAll(c => c.enabled);
+			List<Bounds> movingBoxes = moving.ConvertAll(c => c.bounds);
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			for (int i = 0; i < all.Count; i++)
+			foreach (Collider other in Colliders())
 			{
-				for (int j = i + 1; j < all.Count; j++)
+				Bounds box = other.bounds;
+				for (int i = 0; i < moving.Count; i++)
 				{
-					if ((bodies[i] || bodies[j]) && bodies[i] != bodies[j] && boxes[i].Intersects(boxes[j]))
+					if (movingBoxes[i].Intersects(box) && moving[i].attachedRigidbody != other.attachedRigidbody && (i < moving.IndexOf(other) || !moving.Contains(other)))
 					{
-						now.Add((all[i], all[j]));
+						now.Add((moving[i], other));
 					}
 				}
 			}

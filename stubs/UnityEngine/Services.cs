@@ -146,11 +146,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Writes the file when a value has changed since the last save.
+		/// Writes the file when a value has changed since the last save. A save asked for during a
+		/// frame waits for the host's save after its command, so that a script saving every frame
+		/// does not write the file every frame.
 		/// </summary>
 		public static void Save()
 		{
-			if (dirty)
+			if (dirty && !PlayerLoop.inFrame)
 			{
 				List<string> lines = new List<string>();
 				foreach (KeyValuePair<string, string> pair in Values())

@@ -111,9 +111,13 @@ namespace UnityEngine
 				Bounds box = other.bounds;
 				for (int i = 0; i < moving.Count; i++)
 				{
-					if (movingBoxes[i].Intersects(box) && moving[i].attachedRigidbody != other.attachedRigidbody && (i < moving.IndexOf(other) || !moving.Contains(other)))
+					if (movingBoxes[i].Intersects(box) && moving[i].attachedRigidbody != other.attachedRigidbody)
 					{
-						now.Add((moving[i], other));
+						int k = moving.IndexOf(other);
+						if (k < 0 || i < k)
+						{
+							now.Add((moving[i], other));
+						}
 					}
 				}
 			}

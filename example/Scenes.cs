@@ -96,7 +96,7 @@ public static class Scenes
 
 	/// <summary>
 	/// A touch element: a GUITexture 120 pixels square centred at (x, y) of the screen, with an
-	/// empty GUIText, as UITouch tests both.
+	/// empty GUIText.
 	/// </summary>
 	static UITouch Touchable(string name, float x, float y, bool on = true)
 	{

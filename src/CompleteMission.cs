@@ -36,6 +36,7 @@ public class CompleteMission : MonoBehaviour
 	Score score;
 
 	Color color;
+	Color colorStart;
 	Player player;
 	MagnetTime magnet;
 	ShieldTime shield;
@@ -95,6 +96,7 @@ public class CompleteMission : MonoBehaviour
 
 		// Dim color for the text of finished missions.
 		color = new Color (0.3462911f, 0.4107153f, 0.4485294f);
+		colorStart = textMissionOne.color;
 	}
 
 	void Update  ()
@@ -317,8 +319,8 @@ public class CompleteMission : MonoBehaviour
 		textMissionTwo.text = textTwo;
 		textMissionThree.text = textThree;
 
-		// Once all three are done, the stage advances and the flags clear in memory, so the next
-		// frame tests the new stage's missions from scratch.
+		// Once all three are done, the stage advances and the flags, checks and dim colors clear, so
+		// the next frame tests the new stage's missions from scratch.
 		if (intMissionOne == 1 && intMissionTwo == 1 && intMissionThree == 1) 
 		{
 			mission ++;
@@ -327,6 +329,13 @@ public class CompleteMission : MonoBehaviour
 			intMissionOne = 0;
 			intMissionTwo = 0;
 			intMissionThree = 0;
+
+			okOne.enabled = false;
+			okTwo.enabled = false;
+			okThree.enabled = false;
+			textMissionOne.color = colorStart;
+			textMissionTwo.color = colorStart;
+			textMissionThree.color = colorStart;
 		}
 
 		// Flags reach PlayerPrefs only while the player is alive. The stage number above is saved

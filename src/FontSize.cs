@@ -3,7 +3,7 @@ using UnityEngine;
 public class FontSize : MonoBehaviour 
 {
 	int coinForFireUpdate;
-	int screenWidth;
+	float screenWidth;
 	int fontSizeI;
 	float fontSizeF;
 	float health;
@@ -16,9 +16,8 @@ public class FontSize : MonoBehaviour
 
 	void Start () 
 	{
-		// Integer division: any width above 960 gives a divisor of 1, so only narrower screens
-		// shrink the font, e.g. 640 wide divides it by 3.
-		screenWidth = 1920 / Screen.width;
+		// Only screens narrower than 1920 shrink the font, e.g. 1280 wide divides it by 1.5.
+		screenWidth = 1920f / Screen.width;
 		if(screenWidth < 1)
 		{
 			screenWidth = 1;

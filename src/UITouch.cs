@@ -17,18 +17,24 @@ public class UITouch : MonoBehaviour
 	public Color colorBegan;
 	public Texture2D texture;
 	private Color colorStart;
+	private Color textColorStart;
 	private Texture startTexture;
 	private Vector2 startPos;
 	
 	/// <summary>
-	/// The original colour and texture are saved only when that feedback is turned on, because
-	/// nothing else needs them for restoring.
+	/// The original colours and texture are saved only when that feedback is turned on, because
+	/// nothing else needs them for restoring. A button may have a GUITexture, a GUIText or both.
 	/// </summary>
 	void Start () 
 	{
-		if (colored) 
+		if (colored && guiTexture != null) 
 		{
 			colorStart = transform.guiTexture.color;
+		}
+		
+		if (colored && guiText != null) 
+		{
+			textColorStart = transform.guiText.color;
 		}
 		
 		if (textured) 
@@ -51,7 +57,7 @@ public class UITouch : MonoBehaviour
         
             for (i = 0; i < Input.touchCount; ++i) 
             {
-				if (guiTexture.HitTest(Input.GetTouch(i).position)) 
+				if (guiTexture != null && guiTexture.HitTest(Input.GetTouch(i).position)) 
 				{
 					if (Input.GetTouch(i).phase == TouchPhase.Began) 
 					{
@@ -115,7 +121,7 @@ public class UITouch : MonoBehaviour
 					}
 				}
 				
-				if (guiText.HitTest(Input.GetTouch(i).position)) 
+				if (guiText != null && guiText.HitTest(Input.GetTouch(i).position)) 
 				{
 					if (Input.GetTouch(i).phase == TouchPhase.Began) 
 					{	
@@ -141,7 +147,7 @@ public class UITouch : MonoBehaviour
 							
 							if (colored) 
 							{
-								transform.guiText.color = colorStart;	
+								transform.guiText.color = textColorStart;	
 							}	
 							
 							began = false;
@@ -152,7 +158,7 @@ public class UITouch : MonoBehaviour
 					{	
 						if (colored) 
 						{
-							transform.guiText.color = colorStart;							
+							transform.guiText.color = textColorStart;							
 						}	
 					
 						if (began) {

@@ -2,12 +2,11 @@ using UnityEngine;
 
 public class UI_Size : MonoBehaviour {
 
-	int screenWidth;
+	float screenWidth;
 
 	void Awake () {
-		// Integer division: 1920 / 1280 gives 1, and any width above 1920 gives 0, which turns the
-		// later divisions into divide-by-zero.
-		screenWidth = 1920/Screen.width;
+		// Sizes are set for a 1920 wide screen: 1280 wide divides them by 1.5, 2560 wide by 0.75.
+		screenWidth = 1920f/Screen.width;
 		guiTexture.pixelInset = new Rect ((((transform.guiTexture.pixelInset.x)/(screenWidth))),(((transform.guiTexture.pixelInset.y)/(screenWidth))),((transform.guiTexture.pixelInset.width)/(screenWidth)),((transform.guiTexture.pixelInset.height)/(screenWidth)));
 	}
 	

@@ -222,6 +222,8 @@ public class LevelTests : GameTest
 		Assert.Equal("Mission completed / Make 1 flip", Text("MissionCompletedText").Replace("\n", " / "));
 		Assert.Equal(2, PlayerPrefs.GetInt("Mission"));
 		Assert.Equal("Make Air time", Text("Mission_Text_1"));
+		Assert.False(On("checkmark1") || On("checkmark2") || On("checkmark3"));
+		Assert.NotEqual(0.3462911f, Get<UnityEngine.UI.Text>("Mission_Text_1").color.r);
 		host.Command("wait 6");
 		Assert.False(Get<UnityEngine.UI.Text>("MissionCompletedText").enabled);
 	}
@@ -302,6 +304,34 @@ public class LevelTests : GameTest
 		Assert.Equal(13, Get<GUIText>("RightButton").fontSize);
 		host.Command("hold LeftButton 0.1");
 		Assert.True(Get<UITouch>("LeftButton").touched);
+		// A button may be a text, a texture or both; each colours on touch and gets its own colour back.
+		foreach (string name in new[] { "TextButton", "TextureButton", "TextAndTextureButton" })
+		{
+			GameObject button = new GameObject(name);
+			button.transform.position = new Vector3(0.5f, 0.5f, 0);
+			if (name != "TextureButton")
+			{
+				GUIText text = button.AddComponent<GUIText>();
+				text.text = "Go";
+				text.color = new Color(0, 0, 1);
+			}
+			if (name != "TextButton")
+			{
+				button.AddComponent<GUITexture>().pixelInset = new Rect(-60, -60, 120, 120);
+			}
+			UITouch touch = button.AddComponent<UITouch>();
+			touch.colored = true;
+			touch.colorBegan = Color.red;
+			host.Command("tap " + name);
+			Assert.True(touch.touched);
+			Assert.Equal(name == "TextureButton" ? (Color?)null : new Color(0, 0, 1), button.guiText?.color);
+			Assert.Equal(name == "TextButton" ? (Color?)null : Color.white, button.guiTexture?.color);
+			Object.Destroy(button);
+		}
+		Screen.width = 1280;
+		Level();
+		Assert.Equal(80, Get<GUITexture>("RightButton").pixelInset.width);
+		Assert.Equal(27, Get<GUIText>("RightButton").fontSize);
 		Start("Change", ("HighScoreMars", 77));
 		Assert.Equal("Highscore: 77", Get<TextMesh>("HighscoreMarsShadow").text);
 		Assert.Same(Get<MeshRenderer>("HighscoreMars").material, Get<MeshRenderer>("HighscoreMarsShadow").material);
@@ -310,7 +340,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void ChildMeshesAreCombinedIntoAnAtlasedMesh()
 	{
-		Level();
+		Host host = Level();
 		GameObject parent = GameObject.Find("Combined Scenery Diffuse Mesh Parent");
 		MeshFilter combined = parent.transform.GetComponentsInChildren<MeshFilter>().Single();
 		Assert.Equal(8, combined.mesh.vertices.Length);
@@ -321,5 +351,23 @@ public class LevelTests : GameTest
 		Assert.Equal("Atlas Diffuse", combined.renderer.sharedMaterial.mainTexture.name);
 		Assert.False(GameObject.Find("Rock0").renderer.enabled);
 		Assert.Null(GameObject.Find("Rock1").GetComponent<MeshFilter>());
+		// A mesh with two materials is moved into each one's rectangle once; a group that cannot be
+		// atlased stays as it was.
+		GameObject pile = new GameObject("Pile");
+		Shader diffuse = Shader.Find("Diffuse");
+		foreach (string name in new[] { "TwoMaterials", "Plain" })
+		{
+			GameObject part = new GameObject(name);
+			part.transform.parent = pile.transform;
+			part.AddComponent<MeshFilter>().mesh = new Mesh { vertices = new Vector3[2], uv = new[] { new Vector2(0, 0), new Vector2(1, 1) }, triangles = new[] { 0, 1, 1 } };
+			part.AddComponent<MeshRenderer>().sharedMaterials = name == "Plain" ? new[] { new Material(Shader.Find("Unlit")) } : new[] { new Material(diffuse) { mainTexture = new Texture2D(64, 64) { name = "A" } }, new Material(diffuse) { mainTexture = new Texture2D(64, 64) { name = "B" } } };
+		}
+		pile.AddComponent<GARRITIX.Old.OptimizedCombineChildren>().textureAtlasProperties = new GARRITIX.TextureAtlasInfo();
+		host.Command("wait 0.1");
+		Vector2[] uv = GameObject.Find("Combined Pile Diffuse Mesh Parent").transform.GetComponentsInChildren<MeshFilter>().Single().mesh.uv;
+		Assert.Equal(new[] { 0, 64f / 129, 65f / 129, 1 }.Select(x => System.Math.Round(x, 3)), uv.Select(u => System.Math.Round(u.x, 3)));
+		Assert.False(GameObject.Find("TwoMaterials").renderer.enabled);
+		Assert.True(GameObject.Find("Plain").renderer.enabled);
+		Assert.NotNull(GameObject.Find("Plain").GetComponent<MeshFilter>());
 	}
 }

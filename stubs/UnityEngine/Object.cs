@@ -67,6 +67,18 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// A copy of a mesh, with UV sets of its own.
+		/// </summary>
+		public static Object Instantiate(Object original)
+		{
+			Mesh copy = (Mesh)original.MemberwiseClone();
+			copy.uv = (Vector2[])copy.uv.Clone();
+			copy.uv1 = (Vector2[])copy.uv1.Clone();
+			copy.uv2 = (Vector2[])copy.uv2.Clone();
+			return copy;
+		}
+
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = (GameObject)original;

@@ -30,6 +30,8 @@ namespace GARRITIX.Old
 
             //create dictionary to store material and meshFilter structure in
             System.Collections.Generic.Dictionary< string, System.Collections.Generic.Dictionary < Material, System.Collections.Generic.List <MeshCombineUtility.MeshInstance>>> shaderMaterialList = new System.Collections.Generic.Dictionary< string, System.Collections.Generic.Dictionary< Material, System.Collections.Generic.List< MeshCombineUtility.MeshInstance>>>(); 		
+            // Meshes of groups that could not be atlased; their filters and renderers are kept.
+            System.Collections.Generic.List< Mesh> uncombined = new System.Collections.Generic.List< Mesh>();
 
             //create a grouping table
             foreach (MeshFilter meshFilter in meshFilters)
@@ -91,11 +93,13 @@ namespace GARRITIX.Old
                 Material mat = TextureCombineUtility.combine(materials, out TextureCombineUtility.TexturePosition[] textureAtlasLocations, textureAtlasProperties);                
 
                 // A null location array means this group could not be atlased. Its meshes are not
-                // combined, but the cleanup at the end of Start still removes their filters and
-                // disables their renderers.
+                // combined, so the cleanup at the end of Start leaves their filters and renderers.
                 if(textureAtlasLocations == null)
                 {
                     //oh no, this group were not combineable
+                    foreach (System.Collections.Generic.List< MeshCombineUtility.MeshInstance> instances in shaderMaterialGroup.Value.Values)
+                        foreach (MeshCombineUtility.MeshInstance instance in instances)
+                            uncombined.Add(instance.mesh);
                     continue;
                 }
 
@@ -121,6 +125,12 @@ namespace GARRITIX.Old
 
                     for(int k=0; k<combineGroup.Value.Count; k++)
                     {
+                        // Each instance gets its own copy of the mesh, so a mesh in several material
+                        // groups is moved into each group's rectangle once, from its own UVs.
+                        MeshCombineUtility.MeshInstance copy = combineGroup.Value[k];
+                        copy.mesh = (Mesh)Instantiate(copy.mesh);
+                        combineGroup.Value[k] = copy;
+
                         //--------adjust mesh instance to use correct atlas uvs----------
                         Vector2[]   uvs = combineGroup.Value[k].mesh.uv;
 
@@ -204,6 +214,9 @@ namespace GARRITIX.Old
             //kill meshFilters and renderers
             foreach (MeshFilter meshFilter in meshFilters)
             {
+                if(uncombined.Contains(meshFilter.mesh))
+                    continue;
+
                 // Destroy takes effect at the end of the frame, after the combined objects already
                 // exist.
                 Destroy(meshFilter);
@@ -211,6 +224,9 @@ namespace GARRITIX.Old
 
             foreach (Renderer eachRenderer in this.GetComponentsInChildren<Renderer>())
             {
+                if(eachRenderer.GetComponent<MeshFilter>() != null && uncombined.Contains(eachRenderer.GetComponent<MeshFilter>().mesh))
+                    continue;
+
                 // The original renderers are switched off so they no longer draw alongside the
                 // combined copies.
                 eachRenderer.enabled = false;		//check it is disabled or will slow us down (render it's meshFilter every frame)

@@ -109,6 +109,12 @@ public class Date : MonoBehaviour
 			PlayerPrefs.SetInt ("DailyQuest", day);
 		}
 
+		// A streak begun last year counts its first day back from this year's first day.
+		if(allDay < day)
+		{
+			day -= (yearNow - 1) % 4 == 0 ? 366 : 365;
+		}
+
 		dailyCompleteCount = PlayerPrefs.GetInt ("DailyCompleteCount");
 
 		dayEnd = PlayerPrefs.GetInt ("DayEnd");

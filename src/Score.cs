@@ -66,7 +66,7 @@ public class Score : MonoBehaviour
             // Counts up one digit place per 0.1 s tick, highest place first. For score 1234: 1
             // tick for thousands, 2 for hundreds, 3 for tens and 4 for units, 10 ticks in all
             // (about 1 s).
-            if(thousand < (score/1000%100)*1000)
+            if(thousand < (score/1000)*1000)
             {
                 thousand += 1000;
             }

@@ -173,10 +173,10 @@ public class ScrollStand : MonoBehaviour
 				scrollPosition = new Vector3(scrollPosition.x, scrollPosition.y, scrollPosition.z + 0.1f);
 			}
 
-			// Within 0.1 of a slot the stand is snapped exactly onto it.
-			if(transform.position.z > -0.1f && transform.position.z < 0.1f) 
+			// Between the easing ranges the stand is snapped exactly onto its slot.
+			if(transform.position.z > -0.2f && transform.position.z < 0.2f) 
 			{
-				transform.position = new Vector3(transform.position.x, transform.position.y, 0);
+				scrollPosition = new Vector3(scrollPosition.x, scrollPosition.y, 0);
 			}
 
 			if(transform.position.z > 0.2f && transform.position.z < 2.3f) 
@@ -189,9 +189,9 @@ public class ScrollStand : MonoBehaviour
 				scrollPosition = new Vector3(scrollPosition.x, scrollPosition.y, scrollPosition.z + 0.1f);
 			}
 
-			if(transform.position.z > 4.9f && transform.position.z < 5.1f) 
+			if(transform.position.z > 4.8f && transform.position.z < 5.1f) 
 			{
-				transform.position = new Vector3(transform.position.x, transform.position.y, 5);
+				scrollPosition = new Vector3(scrollPosition.x, scrollPosition.y, 5);
 			}
 				
 			if(transform.position.z > 5.1f && transform.position.z < 7.5f) 
@@ -204,9 +204,9 @@ public class ScrollStand : MonoBehaviour
 				scrollPosition = new Vector3(scrollPosition.x, scrollPosition.y, scrollPosition.z + 0.1f);
 			}
 
-			if(transform.position.z > 9.9f && transform.position.z < 10.1f) 
+			if(transform.position.z > 9.9f && transform.position.z < 10.2f) 
 			{
-				transform.position = new Vector3(transform.position.x, transform.position.y, 10);
+				scrollPosition = new Vector3(scrollPosition.x, scrollPosition.y, 10);
 			}
 
 			if(transform.position.z > 10.2f) 

@@ -224,7 +224,8 @@ namespace GARRITIX.Old
 
             foreach (Renderer eachRenderer in this.GetComponentsInChildren<Renderer>())
             {
-                if(eachRenderer.GetComponent<MeshFilter>() != null && uncombined.Contains(eachRenderer.GetComponent<MeshFilter>().mesh))
+                MeshFilter filter = eachRenderer.GetComponent<MeshFilter>();
+                if(filter != null && uncombined.Contains(filter.mesh))
                     continue;
 
                 // The original renderers are switched off so they no longer draw alongside the

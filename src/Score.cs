@@ -27,7 +27,7 @@ public class Score : MonoBehaviour
         highScore = PlayerPrefs.GetInt("HighScore" + Application.loadedLevelName);
         objectPlayer = GameObject.Find("Player");
         player = GameObject.Find("Player").GetComponent<Player>();
-        StartCoroutine(Lal());
+        StartCoroutine(ScoreCountStart());
         InvokeRepeating("GameOverScoreCount", 0f, 0.1f);
     }
 
@@ -47,7 +47,8 @@ public class Score : MonoBehaviour
 
         if(!player.death && scoreCountTrue)
         {
-            // This only runs after Lal's 4 s delay. Abs makes leftward travel count as well.
+            // This only runs after ScoreCountStart's 4 s delay. Abs makes leftward travel count as
+            // well.
             score = (int) Mathf.Abs(objectPlayer.transform.position.x);
         }
 
@@ -92,7 +93,7 @@ public class Score : MonoBehaviour
         startCountScore = true;
     }
 
-    private IEnumerator Lal()
+    private IEnumerator ScoreCountStart()
     {
         yield return new WaitForSeconds(4f);
         scoreCountTrue = true;

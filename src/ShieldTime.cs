@@ -6,9 +6,9 @@ public class ShieldTime : MonoBehaviour
     public int shieldCount;
     private bool onlyOne;
     private float time;
-    private float realTimeMagnetism;
-    private float timeMagnetism = 10f;
-    private float timeMagnetismStart;
+    private float realTimeShield;
+    private float timeShield = 10f;
+    private float timeShieldStart;
     private Text textTime;
     private Player player;
     private Image shieldBack;
@@ -26,7 +26,7 @@ public class ShieldTime : MonoBehaviour
 
     private void Start()
     {
-        timeMagnetismStart = timeMagnetism;
+        timeShieldStart = timeShield;
         InvokeRepeating("ShieldUpdate", 0f, 0.2f);
     }
 
@@ -46,20 +46,20 @@ public class ShieldTime : MonoBehaviour
             shieldImage.enabled = true;
             // The end time is the whole seconds since level load plus 10. Activating at 12.7 s
             // gives 22.
-            timeMagnetism = timeMagnetismStart + (int) Time.timeSinceLevelLoad;
+            timeShield = timeShieldStart + (int) Time.timeSinceLevelLoad;
         }
 
-        if(time <= timeMagnetism)
+        if(time <= timeShield)
         {
             // Rounded whole seconds. This stops updating once it passes the end time.
             time = Mathf.Round(Time.timeSinceLevelLoad);
         }
 
-        realTimeMagnetism = timeMagnetism - time;
+        realTimeShield = timeShield - time;
 
         // The exact test works because both values are whole numbers. When remaining time hits 0,
         // the shield is hidden and the player's flag is cleared.
-        if(realTimeMagnetism == 0)
+        if(realTimeShield == 0)
         {
             onlyOne = false;
             circle.enabled = false;
@@ -69,6 +69,6 @@ public class ShieldTime : MonoBehaviour
             player.shieldActivation = false;
         }
 
-        textTime.text = string.Empty + realTimeMagnetism;
+        textTime.text = string.Empty + realTimeShield;
     }
 }

@@ -7,18 +7,18 @@ public class Coin : MonoBehaviour
 {
 	public AudioClip coinPickup;
 
-	Player coin;
+	Player player;
 
 	void Awake()
 	{
-		coin = GameObject.Find ("Player").GetComponent<Player> ();
+		player = GameObject.Find ("Player").GetComponent<Player> ();
 	}
 
 	void OnTriggerEnter (Collider col)
 	{
 		if(col.gameObject.tag == "Player")
 		{
-			coin.coin++;
+			player.coin++;
 			AudioSource.PlayClipAtPoint (coinPickup, transform.position);
 			Destroy (gameObject);
 		}

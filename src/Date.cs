@@ -14,7 +14,7 @@ public class Date : MonoBehaviour
 	int yearNow;
 	int dailyCompleteCount;
 
-	Player coin;
+	Player player;
 	MissionCompletedText message;
 
 	int january = 31;
@@ -32,7 +32,7 @@ public class Date : MonoBehaviour
 	void Awake()
 	{
 		message = GameObject.Find ("MissionCompletedText").GetComponent<MissionCompletedText> ();
-		coin = GameObject.Find ("Player").GetComponent<Player> ();
+		player = GameObject.Find ("Player").GetComponent<Player> ();
 	}
 
 	void Start ()
@@ -158,26 +158,26 @@ public class Date : MonoBehaviour
 		switch (dailyCompleteCount) 
 		{
 		case 1:
-			coin.coin += 50;
+			player.coin += 50;
 			break;
 		case 2:
-			coin.coin += 100;
+			player.coin += 100;
 			break;
 		case 3:
-			coin.coin += 150;
+			player.coin += 150;
 			break;
 		case 4:
-			coin.coin += 200;
+			player.coin += 200;
 			break;
 		case 5:
-			coin.coin += 250;
+			player.coin += 250;
 			break;
 		}
 
 		// Days past the fifth keep paying 250.
 		if(dailyCompleteCount > 5) 
 		{
-			coin.coin += 250;
+			player.coin += 250;
 		}
 
 		yield return new WaitForSeconds(1f);

@@ -33,7 +33,7 @@ public class Spell : MonoBehaviour
     private UITouch touchShieldTwo;
     private UITouch touchShieldThree;
 
-    private Player force;
+    private Player player;
     private MagnetTime magnet;
 
     /// <summary>
@@ -66,7 +66,7 @@ public class Spell : MonoBehaviour
         touchShieldTwo = GameObject.Find("UI_shield_2").GetComponent<UITouch>();
         touchShieldThree = GameObject.Find("UI_shield_3").GetComponent<UITouch>();
 
-        force = GameObject.Find("Player").GetComponent<Player>();
+        player = GameObject.Find("Player").GetComponent<Player>();
         magnet = GameObject.Find("MagnetTime").GetComponent<MagnetTime>();
     }
 
@@ -178,7 +178,7 @@ public class Spell : MonoBehaviour
         if (touchNitroOne.touched && nitroOne.enabled)
         {
             // Nitro sets the player's acceleration flag and plays no sound.
-            force.acceleration = true;
+            player.acceleration = true;
             nitroOne.enabled = false;
             touchNitroOne.touched = false;
         }
@@ -189,7 +189,7 @@ public class Spell : MonoBehaviour
 
         if (touchNitroTwo.touched && nitroTwo.enabled)
         {
-            force.acceleration = true;
+            player.acceleration = true;
             nitroTwo.enabled = false;
             touchNitroTwo.touched = false;
         }
@@ -203,7 +203,7 @@ public class Spell : MonoBehaviour
         {
             // ShieldTime sees this flag on its next tick, starts the 10 s timer and clears the
             // flag when the timer expires.
-            force.shieldActivation = true;
+            player.shieldActivation = true;
             shieldOne.enabled = false;
             AudioSource.PlayClipAtPoint(magic, transform.position);
             touchShieldOne.touched = false;
@@ -215,7 +215,7 @@ public class Spell : MonoBehaviour
 
         if (touchShieldTwo.touched && shieldTwo.enabled)
         {
-            force.shieldActivation = true;
+            player.shieldActivation = true;
             shieldTwo.enabled = false;
             AudioSource.PlayClipAtPoint(magic, transform.position);
             touchShieldTwo.touched = false;

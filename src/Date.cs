@@ -10,7 +10,7 @@ public class Date : MonoBehaviour
 	int dayEnd;
 	int allDay;
 	int dayNow;
-	int mouthNow;
+	int monthNow;
 	int yearNow;
 	int dailyCompleteCount;
 
@@ -23,7 +23,7 @@ public class Date : MonoBehaviour
 	int april = 30;
 	int may = 31;
 	int june = 30;
-	int jule = 31;
+	int july = 31;
 	int august = 31;
 	int september = 30;
 	int october = 31;
@@ -40,7 +40,7 @@ public class Date : MonoBehaviour
 		// Converts today's date to a day of the year, e.g. 3 March in a non-leap year is 31 + 28 +
 		// 3 = 62.
 		dayNow = int.Parse (System.DateTime.Now.ToString ("dd"));
-		mouthNow = int.Parse (System.DateTime.Now.ToString ("MM"));
+		monthNow = int.Parse (System.DateTime.Now.ToString ("MM"));
 		yearNow = int.Parse (System.DateTime.Now.ToString ("yyyy"));
 
 		// Leap year test uses only divisibility by 4.
@@ -49,7 +49,7 @@ public class Date : MonoBehaviour
 			february = 29;
 		}
 
-		switch (mouthNow) 
+		switch (monthNow) 
 		{
 		case 1:
 			allDay = dayNow;
@@ -80,23 +80,23 @@ public class Date : MonoBehaviour
 			break;
 
 		case 8:
-			allDay = january + february + march + april + may + june + jule + dayNow;
+			allDay = january + february + march + april + may + june + july + dayNow;
 			break;
 
 		case 9:
-			allDay = january + february + march + april + may + june + jule + august +  dayNow;
+			allDay = january + february + march + april + may + june + july + august +  dayNow;
 			break;
 
 		case 10:
-			allDay = january + february + march + april + may + june + jule + august + september + dayNow;
+			allDay = january + february + march + april + may + june + july + august + september + dayNow;
 			break;
 
 		case 11:
-			allDay = january + february + march + april + may + june + jule + august + september + october +  dayNow;
+			allDay = january + february + march + april + may + june + july + august + september + october +  dayNow;
 			break;
 
 		case 12:
-			allDay = january + february + march + april + may + june + jule + august + september + october + november + dayNow;
+			allDay = january + february + march + april + may + june + july + august + september + october + november + dayNow;
 			break;
 		}
 

@@ -14,7 +14,7 @@ public class Today : MonoBehaviour
 
  	int dailyCompleteCount;
 	int yearNow;
-	int mouthNow;
+	int monthNow;
 	int dayNow;
 	int allDay;
 	int dayEnd;
@@ -55,7 +55,7 @@ public class Today : MonoBehaviour
 	int april = 30;
 	int may = 31;
 	int june = 30;
-	int jule = 31;
+	int july = 31;
 	int august = 31;
 	int september = 30;
 	int october = 31;
@@ -101,7 +101,7 @@ public class Today : MonoBehaviour
 		language = PlayerPrefs.GetString ("Language");
 
 		dayNow = int.Parse (System.DateTime.Now.ToString ("dd"));
-		mouthNow = int.Parse (System.DateTime.Now.ToString ("MM"));
+		monthNow = int.Parse (System.DateTime.Now.ToString ("MM"));
 		yearNow = int.Parse (System.DateTime.Now.ToString ("yyyy"));
 
 		// Every year divisible by 4 is treated as a leap year.
@@ -112,7 +112,7 @@ public class Today : MonoBehaviour
 
 		// allDay is the day of the year: the lengths of all earlier months plus today's date. For
 		// example, 5 March in a non-leap year gives 31 + 28 + 5 = 64.
-		switch (mouthNow) 
+		switch (monthNow) 
 		{
 		case 1:
 			allDay = dayNow;
@@ -136,19 +136,19 @@ public class Today : MonoBehaviour
             	allDay = january + february + march + april + may + june + dayNow;
 			break;
 		case 8:
-            	allDay = january + february + march + april + may + june + jule + dayNow;
+            	allDay = january + february + march + april + may + june + july + dayNow;
 			break;
 		case 9:
-            	allDay = january + february + march + april + may + june + jule + august + dayNow;
+            	allDay = january + february + march + april + may + june + july + august + dayNow;
 			break;
 		case 10:
-            	allDay = january + february + march + april + may + june + jule + august + september + dayNow;
+            	allDay = january + february + march + april + may + june + july + august + september + dayNow;
 			break;
 		case 11:
-            	allDay = january + february + march + april + may + june + jule + august + september + october + dayNow;
+            	allDay = january + february + march + april + may + june + july + august + september + october + dayNow;
 			break;
 		case 12:
-            	allDay = january + february + march + april + may + june + jule + august + september + october + november + dayNow;
+            	allDay = january + february + march + april + may + june + july + august + september + october + november + dayNow;
 			break;
 		}
 

@@ -3,29 +3,29 @@ using UnityEngine;
 public class FontSize : MonoBehaviour 
 {
 	int coinForFireUpdate;
-	float screenWidth;
+	float screenScale;
 	int fontSizeI;
 	float fontSizeF;
 	float health;
-	GUIText textFU;
+	GUIText text;
 
 	void Awake()
 	{
-		textFU = transform.guiText;
+		text = transform.guiText;
 	}
 
 	void Start () 
 	{
 		// Only screens narrower than 1920 shrink the font, e.g. 1280 wide divides it by 1.5.
-		screenWidth = 1920f / Screen.width;
-		if(screenWidth < 1)
+		screenScale = 1920f / Screen.width;
+		if(screenScale < 1)
 		{
-			screenWidth = 1;
+			screenScale = 1;
 		}
-		fontSizeF = textFU.fontSize;
-		fontSizeF /= screenWidth;
+		fontSizeF = text.fontSize;
+		fontSizeF /= screenScale;
 		fontSizeF = Mathf.Round (fontSizeF);
 		fontSizeI = (int)fontSizeF;
-		textFU.fontSize = fontSizeI;
+		text.fontSize = fontSizeI;
 	}
 }

@@ -56,7 +56,7 @@ public class FieldView : MonoBehaviour
 					{
 						// In the air the animation slows by 10 per second until it drops to 0.1 or
 						// below.
-						cameraAnim.speed = camera.GetComponent<Animator>().speed - Time.deltaTime * 10;
+						cameraAnim.speed -= Time.deltaTime * 10;
 					}
 			}
 		}

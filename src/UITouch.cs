@@ -63,7 +63,7 @@ public class UITouch : MonoBehaviour
 					{
 						if (textured) 
 						{
-							transform.guiTexture.texture = texture as Texture;
+							transform.guiTexture.texture = texture;
 						}	
 						
 						if (colored) 

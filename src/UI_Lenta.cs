@@ -144,7 +144,7 @@ public class UI_Lenta : MonoBehaviour
 	{
 		// The out and in clips run at triple speed, and the 0.25 s wait lets the out clip finish
 		// before the buttons are swapped.
-		bottom.GetComponent<Animation>()["GameOver_LentaOut"].speed = (3);
+		bottom["GameOver_LentaOut"].speed = 3;
 		bottom.Play("GameOver_LentaOut");
 				
 		GameObject.Find("Setting").GetComponent<Image>().enabled = false;
@@ -191,13 +191,13 @@ public class UI_Lenta : MonoBehaviour
 			GameObject.Find("VolumeOff").GetComponent<Button>().enabled = true;
 		}
 				
-		bottom.GetComponent<Animation>()["GameOver_LentaIn"].speed = (3);
+		bottom["GameOver_LentaIn"].speed = 3;
 		bottom.Play("GameOver_LentaIn");
 	}
 	
 	private IEnumerator SettingOut() 
 	{
-		bottom.GetComponent<Animation>()["GameOver_LentaOut"].speed = (3);
+		bottom["GameOver_LentaOut"].speed = 3;
 		bottom.Play("GameOver_LentaOut");
 
 		GameObject.Find("Setting").GetComponent<Image>().enabled = true;
@@ -235,7 +235,7 @@ public class UI_Lenta : MonoBehaviour
 		GameObject.Find("VolumeOff").GetComponent<Image>().enabled = false;
 		GameObject.Find("VolumeOff").GetComponent<Button>().enabled = false;
 				
-		bottom.GetComponent<Animation>()["GameOver_LentaIn"].speed = (3);
+		bottom["GameOver_LentaIn"].speed = 3;
 		bottom.Play("GameOver_LentaIn");
 	}
 	
@@ -432,11 +432,11 @@ public class UI_Lenta : MonoBehaviour
 	
 	private void MissionIn() 
 	{		
-		missionTop.GetComponent<Animation>()["GameOver_LentaIn"].speed = 1000;
-		mission1.GetComponent<Animation>()["GameOver_LentaIn"].speed = 1000;
-		mission2.GetComponent<Animation>()["GameOver_LentaIn"].speed = 1000;
-		mission3.GetComponent<Animation>()["GameOver_LentaIn"].speed = 1000;
-		missionBottom.GetComponent<Animation>()["GameOver_LentaIn"].speed = 1000;
+		missionTop["GameOver_LentaIn"].speed = 1000;
+		mission1["GameOver_LentaIn"].speed = 1000;
+		mission2["GameOver_LentaIn"].speed = 1000;
+		mission3["GameOver_LentaIn"].speed = 1000;
+		missionBottom["GameOver_LentaIn"].speed = 1000;
 		
 		missionTop.Play("GameOver_LentaIn");
 		mission1.Play("GameOver_LentaIn");

@@ -9,11 +9,9 @@ public class UI_Shadow : MonoBehaviour {
 		transformText =transform.GetComponent<UnityEngine.UI.Text>();
 		transformMesh = transform.GetComponent<TextMesh>();
 		transformMeshRenderer = transform.GetComponent<MeshRenderer>();
-		var pos = transform.position;
 		// Offset from uiCopy so the shadow sits slightly left of, below and behind the text it
 		// copies.
-		pos = new Vector3(uiCopy.transform.position.x - 0.01f,uiCopy.transform.position.y - 0.03f,uiCopy.transform.position.z - 0.03f);
-		transform.position = pos;
+		transform.position = new Vector3(uiCopy.transform.position.x - 0.01f,uiCopy.transform.position.y - 0.03f,uiCopy.transform.position.z - 0.03f);
 	}
 
 	void Update () {

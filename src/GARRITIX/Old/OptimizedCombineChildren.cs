@@ -90,7 +90,7 @@ namespace GARRITIX.Old
                 }
 
                 //get some transform / texture atlas related properties
-                Material mat = TextureCombineUtility.combine(materials, out TextureCombineUtility.TexturePosition[] textureAtlasLocations, textureAtlasProperties);                
+                Material combinedMaterial = TextureCombineUtility.combine(materials, out TextureCombineUtility.TexturePosition[] textureAtlasLocations, textureAtlasProperties);                
 
                 // A null location array means this group could not be atlased. Its meshes are not
                 // combined, so the cleanup at the end of Start leaves their filters and renderers.
@@ -170,7 +170,6 @@ namespace GARRITIX.Old
                 }
     
                 //update and assign uvs in mesh instances
-                Material combinedMaterial                                 = mat;  		//the combined texture atlas
                 // Combine can return several meshes, and each one gets its own child object below.
                 Mesh[] combinedMeshes                                     = MeshCombineUtility.Combine(combinedMeshInstances.ToArray());     //magically combines all the new meshes together
 

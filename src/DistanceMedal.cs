@@ -10,7 +10,7 @@ public class DistanceMedal : MonoBehaviour {
 
 	int distance;
 
-	int medalTransform;
+	int medalX;
 
 	Text text;
 
@@ -50,28 +50,28 @@ public class DistanceMedal : MonoBehaviour {
 	{
 		if (medal3 == false) 
 		{
-			medalTransform = (int)medal4.transform.position.x;
+			medalX = (int)medal4.transform.position.x;
 
 			medalImage.sprite = medalSprite [3];
 		}
 		
 		else if (medal2 == false) 
 		{
-			medalTransform = (int)medal3.transform.position.x;
+			medalX = (int)medal3.transform.position.x;
 
 			medalImage.sprite = medalSprite [2];
 		}
 		
 		else if (medal1 == false) 
 		{
-			medalTransform = (int)medal2.transform.position.x;
+			medalX = (int)medal2.transform.position.x;
 
 			medalImage.sprite = medalSprite [1];
 		}
 
 		else
 		{
-			medalTransform = (int)medal1.transform.position.x;
+			medalX = (int)medal1.transform.position.x;
 
 			medalImage.sprite = medalSprite [0];
 		}
@@ -82,7 +82,7 @@ public class DistanceMedal : MonoBehaviour {
 	{
 		// Uses absolute x values, so the count falls as the player moves away from zero toward the
 		// target.
-		distance = (int)(Mathf.Abs (medalTransform) - Mathf.Abs (player.position.x));
+		distance = (int)(Mathf.Abs (medalX) - Mathf.Abs (player.position.x));
 
 		text.text = distance.ToString (); 
 	}
